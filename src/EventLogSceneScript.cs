@@ -20,7 +20,7 @@ public class EventLogSceneScript : MonoBehaviour
     public Text detailEventTitle;
     public Text detailEventText;
 
-    public int maxPageCount = 3;
+    public int maxPageCount = 10;
 
     private int pageCell = 5;
 

@@ -8,6 +8,13 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager>
     float fadeAlpha = 0f;
     bool isFading;
 
+    void Awake()
+    {
+        blackTexture = new Texture2D(1, 1);
+        blackTexture.SetPixel(0, 0, Color.white);
+        blackTexture.Apply();
+    }
+
     public void OnGUI()
     {
         if (!isFading)

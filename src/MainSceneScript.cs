@@ -125,6 +125,7 @@ public class MainSceneScript : MonoBehaviour {
 				if (list.Count > 0) {
 					string statusText = ListSerialize.Serialize<List<int>>(list);
 					data.playerStatus = statusText;
+					statusList = list;
 
 					//セーブしたデータを保存
 					FileController.Save<SaveData>("AppSave", data);

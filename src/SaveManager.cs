@@ -65,7 +65,14 @@ public class SaveManager : SingletonMonoBehaviour<SaveManager> {
 
 	// Use this for initialization
 	void Start () {
-
+		if (!isInitLoad) {
+			isInitLoad = true;
+			saveData = GetComponent<FileController>().load();
+			//セーブデータがなければ初代から
+			if (saveData == null) {
+				saveData = new SaveData();
+			}
+		}
 	}
 	
 	// Update is called once per frame
