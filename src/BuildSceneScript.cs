@@ -224,6 +224,9 @@ public class BuildSceneScript : MonoBehaviour
 
             data.crimpCount++;
             int nextCost = GameDataScript.getBaseCommandCost(commandNo, data.crimpCount);
+            if (statusList != null && statusList.Contains(5)) {
+                nextCost = (int)(nextCost * 0.8);
+            }
             costText.text = "消費資金：" + nextCost.ToString() + "\n(妨害毎に消費増加)";
             break;
         }

@@ -242,10 +242,7 @@ namespace UnityEngine
         public static void Quit() { PlayerPrefs.Save(); }
     }
 
-    public class PlayerPrefsException : Exception
-    {
-        public PlayerPrefsException(string message) : base(message) { }
-    }
+    public class PlayerPrefsException : Exception { }
 
     /// <summary>Strings kept in a file under persistentDataPath: read on first use, written on Save.</summary>
     public static class PlayerPrefs

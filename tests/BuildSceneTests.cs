@@ -23,16 +23,13 @@ public class BuildSceneTests : GameTest
         Assert.Equal(92000, Stored().coinPoint);
         Assert.True(build.buildResultPanel.activeSelf && build.doneImage.activeSelf);
         Assert.Equal("Command/commandimage001", build.resultImage.sprite.name);
+        Assert.Equal("消費資金：12000\n(妨害毎に消費増加)", build.costText.text);
 
         Do("onResultOkButton", "onCloseButton", "onBuildDetailButton 4", "onDoneButton");
         Assert.Equal((92000, 0), (Data.coinPoint, Data.learderPoint));
 
         Do("onBackMenu", "wait 1");
         Assert.True(Scene<MainSceneScript>().showTodayPanel.activeSelf);
-        Data.isEvent = false;
-        Application.LoadLevel("BuildScene");
-        Do("onBuildDetailButton 1");
-        Assert.Equal("消費資金：12000\n(妨害毎に消費増加)", Scene<BuildSceneScript>().costText.text);
     }
 
     [Fact]
