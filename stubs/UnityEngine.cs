@@ -109,20 +109,13 @@ namespace UnityEngine
         }
     }
 
+    // No renderer: the pixels go nowhere.
     public class Texture2D : Object
     {
-        private readonly Color[] pixels;
-        private readonly int width;
+        public Texture2D(int width, int height) { }
 
-        public Texture2D(int width, int height)
-        {
-            this.width = width;
-            pixels = new Color[width * height];
-        }
+        public void SetPixel(int x, int y, Color color) { }
 
-        public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
-
-        // Uploads the pixels to the graphics card in Unity; there is none here.
         public void Apply() { }
     }
 
@@ -149,11 +142,10 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip oneShot) { Debug.Log("sound: play " + oneShot.name + (muted ? " (muted)" : "")); }
     }
 
+    // No animation here.
     public class Animator : Component
     {
-        private readonly Dictionary<string, bool> parameters = new Dictionary<string, bool>();
-
-        public void SetBool(string parameterName, bool value) { parameters[parameterName] = value; }
+        public void SetBool(string name, bool value) { }
     }
 
     public struct Rect
