@@ -94,10 +94,11 @@ public class FileController : MonoBehaviour
         return serializableObject;
     }
 
-    public void save(SaveData data) {
-        Save<SaveData>("AppSave", data);
+    public bool save(SaveData data) {
+        bool saved = Save<SaveData>("AppSave", data);
 
         PlayerPrefs.Save();
+        return saved;
     }
 
 

@@ -19,7 +19,7 @@ public class ListSerialize : MonoBehaviour {
 		var f = new BinaryFormatter();
 		var m = new MemoryStream();
 		f.Serialize( m, obj );
-		return Convert.ToBase64String( m.GetBuffer() );
+		return Convert.ToBase64String( m.ToArray() );
 	}
 	
 	public static T Deserialize<T>(string str)
