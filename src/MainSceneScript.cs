@@ -85,11 +85,11 @@ public class MainSceneScript : MonoBehaviour {
 			tutorialSubPanel3.SetActive(false);
 			tutorialSubPanel4.SetActive(false);
 			heroAnimator = hero.GetComponent<Animator>();
-			if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
-				SaveData data = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
+			if (SaveManager.Instance.saveData != null) {
+				SaveData data = SaveManager.Instance.saveData;
 				if (data.isMute) {
 					//消音
-					SingletonMonoBehaviour<AudioManager>.Instance.MuteSound(true);
+					AudioManager.Instance.MuteSound(true);
 				}
 				if (data.playerStatus != null) {
 					if (data.playerStatus.Length > 0) {
@@ -106,8 +106,8 @@ public class MainSceneScript : MonoBehaviour {
 			}
 		}
 
-		if ((SingletonMonoBehaviour<SaveManager>.Instance.saveData != null)) {
-			SaveData data = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
+		if (SaveManager.Instance.saveData != null) {
+			SaveData data = SaveManager.Instance.saveData;
 			//リセットか確認
 			if (data.isReset) {
 				data.isReset = false;
@@ -115,9 +115,9 @@ public class MainSceneScript : MonoBehaviour {
 
 				//プレイヤーステータスをここで決める
 				List<int> list = new List<int>();
-				int max = UnityEngine.Random.Range(1, this.statusGetMax);
+				int max = UnityEngine.Random.Range(1, statusGetMax);
 				for (int i = 0; i < max; i++) {
-					int num = UnityEngine.Random.Range (1, this.statusMaxNum);
+					int num = UnityEngine.Random.Range (1, statusMaxNum);
 					if (!list.Contains(num)) {
 						list.Add(num);
 					}
@@ -141,7 +141,7 @@ public class MainSceneScript : MonoBehaviour {
 				heroText.text = "勇者到着あと" + data.heroComeValue.ToString() + "日";
 
 				//再生
-				SingletonMonoBehaviour<AudioManager>.Instance.PlayBGM("bgm1");
+				AudioManager.Instance.PlayBGM("bgm1");
 				return;
 			}
 
@@ -160,7 +160,7 @@ public class MainSceneScript : MonoBehaviour {
 					eventPanel.SetActive(false);
 
 					//再生
-					SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("today");
+					AudioManager.Instance.PlaySE("today");
 					showTodayPanel.SetActive(true);
 
 					Invoke("showEventPanel", 2);
@@ -170,10 +170,10 @@ public class MainSceneScript : MonoBehaviour {
 				}
 
 				//再生
-				SingletonMonoBehaviour<AudioManager>.Instance.PlayBGM("bgm1");
+				AudioManager.Instance.PlayBGM("bgm1");
 			} else if (data.isDead) {
 				//デスログ
-				SingletonMonoBehaviour<AudioManager>.Instance.PlaySE ("gameover");
+				AudioManager.Instance.PlaySE ("gameover");
 				//デッドログを作る
 				if (data.isGrave) {
 					string iconFileName = "deadicon2";
@@ -203,14 +203,14 @@ public class MainSceneScript : MonoBehaviour {
 
 	private void showEventPanel() {
 		NendAdInterstitial.Instance.Show ();
-		if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
+		if (SaveManager.Instance.saveData != null) {
 			showTodayPanel.SetActive(false);
 
-			SaveData data = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
+			SaveData data = SaveManager.Instance.saveData;
 			//勇者カミングフラグをチェック
 			if (data.heroComeValue <= 0) {
 				//効果音
-				SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("herocome");
+				AudioManager.Instance.PlaySE("herocome");
 				isHeroCome = true;
 				skeleton.SetActive(false);
 				hero.SetActive(true);
@@ -219,7 +219,7 @@ public class MainSceneScript : MonoBehaviour {
 			} else {
 				//特定のステータスを持っているかのフラグチェック
 				bool statusSuccess = false;
-				bool statusFaile = false;
+				bool statusFail = false;
 				bool statusEvent = false;
 				if (statusList != null) {
 					int successStatusNo = 4;
@@ -231,7 +231,7 @@ public class MainSceneScript : MonoBehaviour {
 					}
 					
 					if (statusList.Contains(failStatusNo)) {
-						statusFaile = true;
+						statusFail = true;
 					}
 					
 					if (statusList.Contains(eventStatusNo)) {
@@ -268,7 +268,7 @@ public class MainSceneScript : MonoBehaviour {
 				} else if (eventType == 3) {
 					int changePoint = GameDataScript.getEventValue(eventNo, true);
 					//ステータスフラグの結果による補正
-					if (statusFaile) {
+					if (statusFail) {
 						changePoint = (int)(changePoint * 0.8);
 					}
 					data.coinPoint = data.coinPoint - changePoint;
@@ -284,7 +284,7 @@ public class MainSceneScript : MonoBehaviour {
 				} else if (eventType == 5) {
 					int changePoint= GameDataScript.getEventValue(eventNo, true);
 					//ステータスフラグの結果による補正
-					if (statusFaile) {
+					if (statusFail) {
 						changePoint = (int)(changePoint * 0.8);
 					}
 					data.learderPoint = data.learderPoint - changePoint;
@@ -304,7 +304,7 @@ public class MainSceneScript : MonoBehaviour {
 					int changeCoinPoint = GameDataScript.getEventValue(eventNo, true);
 					int changeLeaderPoint= GameDataScript.getEventValue(eventNo, false);
 					//ステータスフラグの結果による補正
-					if (statusFaile) {
+					if (statusFail) {
 						changeCoinPoint = (int)(changeCoinPoint * 0.8);
 						changeLeaderPoint = (int)(changeLeaderPoint * 0.8);
 					}
@@ -371,7 +371,7 @@ public class MainSceneScript : MonoBehaviour {
 				coinText.text = data.coinPoint.ToString();
 				learderText.text = data.learderPoint.ToString();
 				heroText.text = "勇者到着あと" + data.heroComeValue.ToString() + "日";
-				SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("eventcome");
+				AudioManager.Instance.PlaySE("eventcome");
 				eventPanel.SetActive(true);
 				data.isEvent = false;
 				FileController.Save<SaveData>("AppSave", data);
@@ -382,8 +382,8 @@ public class MainSceneScript : MonoBehaviour {
 	private void showCoinGetPanel() {
 		coinWaitAnime.SetActive (false);
 		showCoinWaitPanel.SetActive (false);
-		if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
-			SaveData data = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
+		if (SaveManager.Instance.saveData != null) {
+			SaveData data = SaveManager.Instance.saveData;
 			//対象のポイントを取得
 			data.isEvent = true;
 			data.heroComeValue = data.heroComeValue - 1;
@@ -405,7 +405,7 @@ public class MainSceneScript : MonoBehaviour {
 				}
 			}
 			//報酬ボーナスをもらっていたら評価を2割増しする
-			if (data.isSupport == true) {
+			if (data.isSupport) {
 				rewardPoint = (int)(rewardPoint * 1.2);
 			}
 			data.coinPoint = data.coinPoint + rewardPoint;
@@ -419,7 +419,7 @@ public class MainSceneScript : MonoBehaviour {
 			FileController.Save<SaveData>("AppSave", data);
 		}
 		//再生
-		SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("command");
+		AudioManager.Instance.PlaySE("command");
 		coinGetPanel.SetActive(true);
 	}
 	
@@ -438,7 +438,7 @@ public class MainSceneScript : MonoBehaviour {
 		showHeroPanel.SetActive (false);
 		heroEffect.SetActive (true);
 		//再生
-		SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("heroattack");
+		AudioManager.Instance.PlaySE("heroattack");
 		Invoke ("onHeroAttackEnd", 2.5f);
 	}
 	
@@ -450,8 +450,8 @@ public class MainSceneScript : MonoBehaviour {
 	}
 	
 	private void onPlayerDead() {
-		if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
-			SaveData data = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
+		if (SaveManager.Instance.saveData != null) {
+			SaveData data = SaveManager.Instance.saveData;
 			//デッド処理を作る
 			data.isDead = true;
 			data.isEvent = false;
@@ -499,9 +499,9 @@ public class MainSceneScript : MonoBehaviour {
 			scoreLeaderText.text = "名声：" + data.learderPoint.ToString();
 
 			//BGMを止める
-			SingletonMonoBehaviour<AudioManager>.Instance.StopBGM();
+			AudioManager.Instance.StopBGM();
 			//効果音
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE ("gameover");
+			AudioManager.Instance.PlaySE ("gameover");
 			showDeadPanel.SetActive (true);
 		}
 	}
@@ -537,9 +537,9 @@ public class MainSceneScript : MonoBehaviour {
 		}
 
 		//効果音
-		SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("check");
+		AudioManager.Instance.PlaySE("check");
 		Invoke ("showCoinGetPanel", 3);
-		SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("coinwait");
+		AudioManager.Instance.PlaySE("coinwait");
 		coinWaitAnime.SetActive (true);
 		showCoinWaitPanel.SetActive (true);
 	}
@@ -575,9 +575,9 @@ public class MainSceneScript : MonoBehaviour {
 		//押されていたら弾く
 		if (!isMenuClick) {
 			isMenuClick = true;
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("check");
+			AudioManager.Instance.PlaySE("check");
 			//街づくり画面に遷移
-			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel("BuildScene", 0.5f);
+			FadeManager.Instance.LoadLevel("BuildScene", 0.5f);
 		}
 	}
 
@@ -612,9 +612,9 @@ public class MainSceneScript : MonoBehaviour {
 		//押されていたら弾く
 		if (!isMenuClick) {
 			isMenuClick = true;
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("check");
+			AudioManager.Instance.PlaySE("check");
 			//ステータス画面に遷移
-			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel("StatusScene", 0.5f);
+			FadeManager.Instance.LoadLevel("StatusScene", 0.5f);
 		}
 	}
 
@@ -645,15 +645,15 @@ public class MainSceneScript : MonoBehaviour {
 		//押されていたら弾く
 		if (!isHeroCome) {
 			//マネジャのセーブデータを表示させる
-			if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
-				SaveData data = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
+			if (SaveManager.Instance.saveData != null) {
+				SaveData data = SaveManager.Instance.saveData;
 				if (data.isMute) {
 					soundButton.sprite = Resources.Load("soundonbutton", typeof(Sprite)) as Sprite;
 				} else {
 					soundButton.sprite = Resources.Load("soundoffbutton", typeof(Sprite)) as Sprite;
 				}
 			}
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("check");
+			AudioManager.Instance.PlaySE("check");
 			etcPanel.SetActive(true);
 		}
 	}
@@ -661,17 +661,17 @@ public class MainSceneScript : MonoBehaviour {
 	//サウンドボタン
 	public void onSoundButton() {
 		//消音
-		if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
-			SaveData data = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
+		if (SaveManager.Instance.saveData != null) {
+			SaveData data = SaveManager.Instance.saveData;
 			if (data.isMute) {
 				data.isMute = false;
 				//消音
-				SingletonMonoBehaviour<AudioManager>.Instance.MuteSound(false);
+				AudioManager.Instance.MuteSound(false);
 				soundButton.sprite = Resources.Load("soundoffbutton", typeof(Sprite)) as Sprite;
 			} else {
 				data.isMute = true;
 				//消音
-				SingletonMonoBehaviour<AudioManager>.Instance.MuteSound(true);
+				AudioManager.Instance.MuteSound(true);
 				soundButton.sprite = Resources.Load("soundonbutton", typeof(Sprite)) as Sprite;
 			}
 			FileController.Save<SaveData>("AppSave", data);
@@ -683,8 +683,8 @@ public class MainSceneScript : MonoBehaviour {
 		//押されていたら弾く
 		if (!isMenuClick) {
 			isMenuClick = true;
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("check");
-			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel("EventLogScene", 0.5f);
+			AudioManager.Instance.PlaySE("check");
+			FadeManager.Instance.LoadLevel("EventLogScene", 0.5f);
 		}
 	}
 
@@ -693,7 +693,7 @@ public class MainSceneScript : MonoBehaviour {
 		//押されていたら弾く
 		if (!isCredit) {
 			isCredit = true;
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("check");
+			AudioManager.Instance.PlaySE("check");
 			creditPanel.SetActive(true);
 		}
 	}
@@ -702,7 +702,7 @@ public class MainSceneScript : MonoBehaviour {
 	public void onCloseClick() {
 		//再生
 		if (etcPanel.activeSelf) {
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("check");
+			AudioManager.Instance.PlaySE("check");
 			etcPanel.SetActive(false);
 		}
 	}
@@ -711,7 +711,7 @@ public class MainSceneScript : MonoBehaviour {
 	public void onEventOkButton() {
 		//再生
 		if (eventPanel.activeSelf) {
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("check");
+			AudioManager.Instance.PlaySE("check");
 			eventPanel.SetActive(false);
 		}
 	}
@@ -719,8 +719,8 @@ public class MainSceneScript : MonoBehaviour {
 	public void onCoinGetOkButton() {
 		//再生
 		if (coinGetPanel.activeSelf) {
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE ("check");
-			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel ("MainScene", 0.5f);
+			AudioManager.Instance.PlaySE ("check");
+			FadeManager.Instance.LoadLevel ("MainScene", 0.5f);
 		}
 	}
 
@@ -729,7 +729,7 @@ public class MainSceneScript : MonoBehaviour {
 		//ウィンドウが表示されていたら弾く
 		if (creditPanel.activeSelf) {
 			isCredit = false;
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("check");
+			AudioManager.Instance.PlaySE("check");
 			//マニュアルを非表示
 			creditPanel.SetActive(false);
 		}
@@ -741,10 +741,10 @@ public class MainSceneScript : MonoBehaviour {
 		//リセット以外がセーブデータに登録されたら駄目
 		if (!isReset) {
 			isReset = true;
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("check");
+			AudioManager.Instance.PlaySE("check");
 			//マネジャのセーブデータを表示させる
-			if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
-				SaveData data = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
+			if (SaveManager.Instance.saveData != null) {
+				SaveData data = SaveManager.Instance.saveData;
 				//最高記録をここで登録する
 				if (data.playerLiveValue >= data.maxPlayerLiveValue) {
 					data.maxPlayerLiveValue = data.playerLiveValue;
@@ -774,7 +774,7 @@ public class MainSceneScript : MonoBehaviour {
 					}
 				}
 
-				//継続特典がx来ていなかったら０に
+				//継続特典が来ていなかったら０に
 				if (!data.isNewLifeSupport) {
 					data.learderPoint = 0;
 				}
@@ -788,7 +788,7 @@ public class MainSceneScript : MonoBehaviour {
 				data.isDead = false;
 				data.playerStatus = string.Empty;
 				FileController.Save<SaveData>("AppSave", data);
-				SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel ("MainScene", 0.5f);
+				FadeManager.Instance.LoadLevel ("MainScene", 0.5f);
 			}
 		}
 	}
@@ -796,7 +796,7 @@ public class MainSceneScript : MonoBehaviour {
 	//チュートリアル次へボタン
 	public void onTutorialNextButton() {
 		//再生
-		SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("check");
+		AudioManager.Instance.PlaySE("check");
 		switch (tutorialNum) {
 		case 1:
 			tutorialText.text = "わたくしはあなた様を\n代々サポートする\nスケルじいと申します\n以後お見知りおきを!";
@@ -864,7 +864,7 @@ public class MainSceneScript : MonoBehaviour {
 	public void onTutorialSkipButton() {
 		if (isTutorial) {
 			isTutorial = false;
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("check");
+			AudioManager.Instance.PlaySE("check");
 			showTutorialPanel.SetActive(false);
 		}
 	}
@@ -879,8 +879,8 @@ public class MainSceneScript : MonoBehaviour {
 		string url2 = "https://app.example/android";
 		string livePointText = string.Empty;
 		string leaderPointText = string.Empty;
-		if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
-			SaveData data = SingletonMonoBehaviour<SaveManager>.Instance.saveData;
+		if (SaveManager.Instance.saveData != null) {
+			SaveData data = SaveManager.Instance.saveData;
 			livePointText = data.playerLiveValue.ToString();
 			leaderPointText = data.learderPoint.ToString();
 		}
@@ -912,8 +912,8 @@ public class MainSceneScript : MonoBehaviour {
 	private void OnApplicationPause(bool pauseStatus) {
 		if (pauseStatus) {
 			//マネジャのセーブデータを保存する
-			if (SingletonMonoBehaviour<SaveManager>.Instance.saveData != null) {
-				FileController.Save<SaveData>("AppSave", SingletonMonoBehaviour<SaveManager>.Instance.saveData);
+			if (SaveManager.Instance.saveData != null) {
+				FileController.Save<SaveData>("AppSave", SaveManager.Instance.saveData);
 			}
 		}
 	}
