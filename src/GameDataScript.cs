@@ -1369,52 +1369,52 @@ public class GameDataScript : MonoBehaviour {
 	/// </summary>
 	/// <returns>獲得資金</returns>
 	public static int getBaseCoinCommand() {
-		int retCost = 0;
-		int fvFivePro = 101;
-		int fvSFivePro = 4;
+		int retCoin = 0;
+		int coinValueMax = 101;
+		int threeChoiceSum = 4;
 		// フィールド決定
-		int fvFivePreVallue = Random.Range(1, fvFivePro);
-		int fvNo = 1;
-		if(51 <= fvFivePreVallue && fvFivePreVallue <= 100) {
-			fvNo = 1;
-		} else if(21 <= fvFivePreVallue && fvFivePreVallue <= 50) {
-			fvNo = 2;
-		} else if(fvFivePreVallue <= 20) {
-			fvNo = 3;
+		int mainRan = Random.Range(1, coinValueMax);
+		int mainNo = 1;
+		if(51 <= mainRan && mainRan <= 100) {
+			mainNo = 1;
+		} else if(21 <= mainRan && mainRan <= 50) {
+			mainNo = 2;
+		} else if(mainRan <= 20) {
+			mainNo = 3;
 		}
 		
-		int fvSFivePreVallue = Random.Range(1, fvSFivePro);
-		if(fvNo == 1) {
-			retCost = 1000;
-			if(fvSFivePreVallue == 1) {
-				retCost = 4800;
-			} else if(fvSFivePreVallue == 2) {
-				retCost = 5000;
-			} else if(fvSFivePreVallue == 3) {
-				retCost = 5200;
+		int subRan = Random.Range(1, threeChoiceSum);
+		if(mainNo == 1) {
+			retCoin = 1000;
+			if(subRan == 1) {
+				retCoin = 4800;
+			} else if(subRan == 2) {
+				retCoin = 5000;
+			} else if(subRan == 3) {
+				retCoin = 5200;
 			}
-		} else if(fvNo == 2) {
-			retCost = 5000;
-			if(fvSFivePreVallue == 1) {
-				retCost = 9000;
-			} else if(fvSFivePreVallue == 2) {
-				retCost = 10000;
-			} else if(fvSFivePreVallue == 3) {
-				retCost = 11000;
+		} else if(mainNo == 2) {
+			retCoin = 5000;
+			if(subRan == 1) {
+				retCoin = 9000;
+			} else if(subRan == 2) {
+				retCoin = 10000;
+			} else if(subRan == 3) {
+				retCoin = 11000;
 			}
-		} else if(fvNo == 3) {
-			retCost = 10000;
-			if(fvSFivePreVallue == 1) {
-				retCost = 18000;
-			} else if(fvSFivePreVallue == 2) {
-				retCost = 20000;
-			} else if(fvSFivePreVallue == 3) {
-				retCost = 22000;
+		} else if(mainNo == 3) {
+			retCoin = 10000;
+			if(subRan == 1) {
+				retCoin = 18000;
+			} else if(subRan == 2) {
+				retCoin = 20000;
+			} else if(subRan == 3) {
+				retCoin = 22000;
 			}
 		}
 			
 
-		return retCost;
+		return retCoin;
 	}
 	
 
