@@ -243,8 +243,8 @@ public class StausSceneScript : MonoBehaviour
 	{
 		// The number is appended after "skill00", so detailNo 3 gives "Status/skill003"; this
 		// matches the icon names for 1 to 9.
-		string temp = "Status/skill00" + detailNo.ToString ();		
-		statusDetailImage.sprite = Resources.Load (temp, typeof(Sprite)) as Sprite;
+		string detailPath = "Status/skill00" + detailNo.ToString ();		
+		statusDetailImage.sprite = Resources.Load (detailPath, typeof(Sprite)) as Sprite;
 		statusDetailText.text = GameDataScript.getStatusText (detailNo);
 	}
 
@@ -255,56 +255,56 @@ public class StausSceneScript : MonoBehaviour
 	void loadSkill ()
 	{
 
-		string temp1 = "Status/skill000";
-		string temp2 = "Status/skill000";
-		string temp3 = "Status/skill000";
-		string temp4 = "Status/skill000";
-		string temp5 = "Status/skill000";
-		string temp6 = "Status/skill000";
-		string temp7 = "Status/skill000";
-		string temp8 = "Status/skill000";
-		string temp9 = "Status/skill000";
+		string skill1Path = "Status/skill000";
+		string skill2Path = "Status/skill000";
+		string skill3Path = "Status/skill000";
+		string skill4Path = "Status/skill000";
+		string skill5Path = "Status/skill000";
+		string skill6Path = "Status/skill000";
+		string skill7Path = "Status/skill000";
+		string skill8Path = "Status/skill000";
+		string skill9Path = "Status/skill000";
 
 
 		if (statusList != null) {
 			if (statusList.Contains (1)) {
-				temp1 = "Status/skill001";
+				skill1Path = "Status/skill001";
 			}				
 			if (statusList.Contains (2)) {
-				temp2 = "Status/skill002";
+				skill2Path = "Status/skill002";
 			}				
 			if (statusList.Contains (3)) {
-				temp3 = "Status/skill003";
+				skill3Path = "Status/skill003";
 			}				
 			if (statusList.Contains (4)) {
-				temp4 = "Status/skill004";
+				skill4Path = "Status/skill004";
 			}				
 			if (statusList.Contains (5)) {
-				temp5 = "Status/skill005";
+				skill5Path = "Status/skill005";
 			}				
 			if (statusList.Contains (6)) {
-				temp6 = "Status/skill006";
+				skill6Path = "Status/skill006";
 			}				
 			if (statusList.Contains (7)) {
-				temp7 = "Status/skill007";
+				skill7Path = "Status/skill007";
 			}		
 			if (statusList.Contains (8)) {
-				temp8 = "Status/skill008";
+				skill8Path = "Status/skill008";
 			}			
 			if (statusList.Contains (9)) {
-				temp9 = "Status/skill009";
+				skill9Path = "Status/skill009";
 			}		
 		}
 		
-		skill1.GetComponent<Image> ().sprite = Resources.Load (temp1, typeof(Sprite)) as Sprite;
-		skill2.GetComponent<Image> ().sprite = Resources.Load (temp2, typeof(Sprite)) as Sprite;
-		skill3.GetComponent<Image> ().sprite = Resources.Load (temp3, typeof(Sprite)) as Sprite;
-		skill4.GetComponent<Image> ().sprite = Resources.Load (temp4, typeof(Sprite)) as Sprite;
-		skill5.GetComponent<Image> ().sprite = Resources.Load (temp5, typeof(Sprite)) as Sprite;
-		skill6.GetComponent<Image> ().sprite = Resources.Load (temp6, typeof(Sprite)) as Sprite;
-		skill7.GetComponent<Image> ().sprite = Resources.Load (temp7, typeof(Sprite)) as Sprite;
-		skill8.GetComponent<Image> ().sprite = Resources.Load (temp8, typeof(Sprite)) as Sprite;
-		skill9.GetComponent<Image> ().sprite = Resources.Load (temp9, typeof(Sprite)) as Sprite;
+		skill1.GetComponent<Image> ().sprite = Resources.Load (skill1Path, typeof(Sprite)) as Sprite;
+		skill2.GetComponent<Image> ().sprite = Resources.Load (skill2Path, typeof(Sprite)) as Sprite;
+		skill3.GetComponent<Image> ().sprite = Resources.Load (skill3Path, typeof(Sprite)) as Sprite;
+		skill4.GetComponent<Image> ().sprite = Resources.Load (skill4Path, typeof(Sprite)) as Sprite;
+		skill5.GetComponent<Image> ().sprite = Resources.Load (skill5Path, typeof(Sprite)) as Sprite;
+		skill6.GetComponent<Image> ().sprite = Resources.Load (skill6Path, typeof(Sprite)) as Sprite;
+		skill7.GetComponent<Image> ().sprite = Resources.Load (skill7Path, typeof(Sprite)) as Sprite;
+		skill8.GetComponent<Image> ().sprite = Resources.Load (skill8Path, typeof(Sprite)) as Sprite;
+		skill9.GetComponent<Image> ().sprite = Resources.Load (skill9Path, typeof(Sprite)) as Sprite;
 
 	}
 
@@ -312,53 +312,52 @@ public class StausSceneScript : MonoBehaviour
 	{
 		// First title number on the page: page 2 gives (2-1)*6+1 = 7, so the slots show titles 7
 		// to 12.
-		int temp = (pageCount - 1) * pageCell + 1;
-		int t1 = temp;
-		int t2 = temp + 1;
-		int t3 = temp + 2;
-		int t4 = temp + 3;
-		int t5 = temp + 4;
-		int t6 = temp + 5;
+		int honorNo1 = (pageCount - 1) * pageCell + 1;
+		int honorNo2 = honorNo1 + 1;
+		int honorNo3 = honorNo1 + 2;
+		int honorNo4 = honorNo1 + 3;
+		int honorNo5 = honorNo1 + 4;
+		int honorNo6 = honorNo1 + 5;
 		if (honorList != null) {
 			// An earned title shows its name from GameDataScript; an unearned one shows the
 			// question-mark placeholder.
-			if (honorList.Contains (t1)) {
-				HonorText1.text = GameDataScript.getHonorName (t1);
+			if (honorList.Contains (honorNo1)) {
+				HonorText1.text = GameDataScript.getHonorName (honorNo1);
 			} else {
 				HonorText1.text = "？？？？？";
 			}
 		}
 		if (honorList != null) {
-			if (honorList.Contains (t2)) {
-				HonorText2.text = GameDataScript.getHonorName (t2);
+			if (honorList.Contains (honorNo2)) {
+				HonorText2.text = GameDataScript.getHonorName (honorNo2);
 			} else {
 				HonorText2.text = "？？？？？";
 			}
 		}
 		if (honorList != null) {
-			if (honorList.Contains (t3)) {
-				HonorText3.text = GameDataScript.getHonorName (t3);
+			if (honorList.Contains (honorNo3)) {
+				HonorText3.text = GameDataScript.getHonorName (honorNo3);
 			} else {
 				HonorText3.text = "？？？？？";
 			}
 		}
 		if (honorList != null) {
-			if (honorList.Contains (t4)) {
-				HonorText4.text = GameDataScript.getHonorName (t4);
+			if (honorList.Contains (honorNo4)) {
+				HonorText4.text = GameDataScript.getHonorName (honorNo4);
 			} else {
 				HonorText4.text = "？？？？？";
 			}
 		}
 		if (honorList != null) {
-			if (honorList.Contains (t5)) {
-				HonorText5.text = GameDataScript.getHonorName (t5);
+			if (honorList.Contains (honorNo5)) {
+				HonorText5.text = GameDataScript.getHonorName (honorNo5);
 			} else {
 				HonorText5.text = "？？？？？";
 			}
 		}
 		if (honorList != null) {
-			if (honorList.Contains (t6)) {
-				HonorText6.text = GameDataScript.getHonorName (t6);
+			if (honorList.Contains (honorNo6)) {
+				HonorText6.text = GameDataScript.getHonorName (honorNo6);
 			} else {
 				HonorText6.text = "？？？？？";
 			}
