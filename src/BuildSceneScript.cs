@@ -287,15 +287,13 @@ public class BuildSceneScript : MonoBehaviour
 
     void updateCellItem() {
         int cellNo1 = (pageCount - 1) * pageCell + 1;
-
-        int cellNo = cellNo1;
         int cellNo2 = cellNo1 + 1;
         int cellNo3 = cellNo1 + 2;
         int cellNo4 = cellNo1 + 3;
 
-        string cellPath = "Command/command00" + cellNo.ToString();
-        if(cellNo >= 10) {
-            cellPath = "Command/command0" + cellNo.ToString();
+        string cellPath = "Command/command00" + cellNo1.ToString();
+        if(cellNo1 >= 10) {
+            cellPath = "Command/command0" + cellNo1.ToString();
         }
 
         string cell2Path = "Command/command00" + cellNo2.ToString();
@@ -318,7 +316,7 @@ public class BuildSceneScript : MonoBehaviour
         cellImage3.sprite = (Resources.Load(cell3Path, typeof(Sprite)) as Sprite);
         cellImage4.sprite = (Resources.Load(cell4Path, typeof(Sprite)) as Sprite);
 
-        cellTitle1.text = GameDataScript.getCommandTitleText(cellNo);
+        cellTitle1.text = GameDataScript.getCommandTitleText(cellNo1);
         cellTitle2.text = GameDataScript.getCommandTitleText(cellNo2);
         cellTitle3.text = GameDataScript.getCommandTitleText(cellNo3);
         cellTitle4.text = GameDataScript.getCommandTitleText(cellNo4);

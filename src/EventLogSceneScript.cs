@@ -154,8 +154,6 @@ public class EventLogSceneScript : MonoBehaviour
 
     void updateCellItem() {
         int cellItemNo1 = (pageCount - 1) * pageCell + 1;
-
-        int cellItemNo = cellItemNo1;
         int cellItemNo2 = cellItemNo1 + 1;
         int cellItemNo3 = cellItemNo1 + 2;
         int cellItemNo4 = cellItemNo1 + 3;
@@ -167,19 +165,19 @@ public class EventLogSceneScript : MonoBehaviour
         string item4Number = string.Empty;
         string item5Number = string.Empty;
 
-        if (cellItemNo >= 100) {
-            itemNumber = "(" + cellItemNo.ToString() + ")";
+        if (cellItemNo1 >= 100) {
+            itemNumber = "(" + cellItemNo1.ToString() + ")";
         }
-        else if (cellItemNo >= 10) {
-            itemNumber = "(0" + cellItemNo.ToString() + ")";
+        else if (cellItemNo1 >= 10) {
+            itemNumber = "(0" + cellItemNo1.ToString() + ")";
         }
         else {
-            itemNumber = "(00" + cellItemNo.ToString() + ")";
+            itemNumber = "(00" + cellItemNo1.ToString() + ")";
         }
 
         if (eventLogList != null) {
-            if (eventLogList.Contains(cellItemNo)) {
-                cellEventText1.text = itemNumber + GameDataScript.getEventText(cellItemNo, 1);
+            if (eventLogList.Contains(cellItemNo1)) {
+                cellEventText1.text = itemNumber + GameDataScript.getEventText(cellItemNo1, 1);
             }
             else {
                 cellEventText1.text = itemNumber + "？？？？？";
